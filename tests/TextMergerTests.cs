@@ -24,6 +24,14 @@ namespace Shared.Tests
         }
 
         [Fact]
+        public void PhraseBoxCoversANeighbourThatStandsHigher()
+        {
+            var phrases = TextMerger.MergeWords(new[] { new WordInfo("Total", new Rectangle(0, 10, 60, 20)), new WordInfo("due", new Rectangle(70, 5, 36, 20)) }, false);
+
+            Assert.Equal(new Rectangle(0, 5, 106, 25), Assert.Single(phrases).Area);
+        }
+
+        [Fact]
         public void PhraseEndingInPunctuationStopsGrowing()
         {
             Assert.Equal(new[] { "Total:", "due" }, Merge(false, Word("Total:", 0), Word("due", 82)));

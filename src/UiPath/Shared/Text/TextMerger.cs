@@ -55,10 +55,9 @@ namespace UiPath.Shared.Text
 
                     var text = newResult.Text + " " + rightWord.Text;
 
-                    // The merged box spans from the phrase's top-left corner to the neighbour's
-                    // bottom-right corner.
-                    newResult = new WordInfo(text, new Rectangle(rectangleToLookFrom.X, rectangleToLookFrom.Y,
-                        newRectangle.Right - rectangleToLookFrom.X, newRectangle.Bottom - rectangleToLookFrom.Y));
+                    // The merged box is the smallest one that covers both the phrase and the
+                    // neighbour.
+                    newResult = new WordInfo(text, Rectangle.Union(rectangleToLookFrom, newRectangle));
                     rectangleToLookFrom = newResult.Area;
 
                     newResultIsEndOfSentence = endStrings.Any(x => newResult.Text.EndsWith(x));
