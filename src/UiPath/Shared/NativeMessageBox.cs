@@ -123,9 +123,7 @@ namespace UiPath.Shared
 
         public static MessageBoxResult ShowYesNoCancelQuestion(string text, string title = null, IntPtr? hWnd = null)
         {
-            // OkCancel | AbortRetryIgnore is 1 | 2 = 3, the same bits as YesNoCancel, so the box
-            // shows Yes, No and Cancel.
-            return Show(text, MessageBoxOptions.OkCancel | MessageBoxOptions.AbortRetryIgnore | MessageBoxOptions.IconAsterisk,
+            return Show(text, MessageBoxOptions.YesNoCancel | MessageBoxOptions.IconAsterisk,
                 title, hWnd);
         }
 
