@@ -88,39 +88,38 @@ namespace UiPath.Shared.Text
             if ((source.Length == 0) || (target.Length == 0)) return 0.0;
             if (source == target) return source.Length;
 
-            var sourceWordCount = source.Length;
-            var targetWordCount = target.Length;
+            var sourceLength = source.Length;
+            var targetLength = target.Length;
 
             // Step 1
-            if (sourceWordCount == 0)
-                return targetWordCount;
+            if (sourceLength == 0)
+                return targetLength;
 
-            if (targetWordCount == 0)
-                return sourceWordCount;
+            if (targetLength == 0)
+                return sourceLength;
 
             // Cell [i, j] holds the cheapest cost of turning the first i source characters into
             // the first j target characters.
-            var distance = new double[sourceWordCount + 1, targetWordCount + 1];
+            var distance = new double[sourceLength + 1, targetLength + 1];
 
             // Step 2
-            for (var i = 0; i <= sourceWordCount; distance[i, 0] = i++) ;
-            for (var j = 0; j <= targetWordCount; distance[0, j] = j++) ;
+            for (var i = 0; i <= sourceLength; distance[i, 0] = i++) ;
+            for (var j = 0; j <= targetLength; distance[0, j] = j++) ;
 
-            distance.ComputeDistanceMatrix(sourceWordCount, targetWordCount, source, target);
+            distance.ComputeDistanceMatrix(sourceLength, targetLength, source, target);
 
-            return distance[sourceWordCount, targetWordCount];
+            return distance[sourceLength, targetLength];
         }
 
-        private static void ComputeDistanceMatrix(this double[,] distance, int sourceWordCount, int targetWordCount, string source, string target)
+        private static void ComputeDistanceMatrix(this double[,] distance, int sourceLength, int targetLength, string source, string target)
         {
-            for (var i = 1; i <= sourceWordCount; i++)
+            for (var i = 1; i <= sourceLength; i++)
             {
-                for (var j = 1; j <= targetWordCount; j++)
+                for (var j = 1; j <= targetLength; j++)
                 {
                     // Step 6
-                    double score = 1;
                     // Confusable pairs cost their table score instead of 1.
-                    var cost = AreSimilar(target[j - 1], source[i - 1], out score) ? score : 1;
+                    var cost = AreSimilar(target[j - 1], source[i - 1], out var score) ? score : 1;
 
                     // The score shows how different the characters are:
                     // 1 means that the chars are completely different
