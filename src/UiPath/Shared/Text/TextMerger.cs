@@ -41,7 +41,6 @@ namespace UiPath.Shared.Text
                 // kept.
                 if (rightWord != null && (!newResultIsEndOfSentence || keepIntermediateResults))
                 {
-                    var newRectangle = rightWord.Area;
                     // Keeping intermediates records each partial phrase and leaves the neighbour
                     // in the list, so it also starts its own phrase later.
                     if (keepIntermediateResults)
@@ -57,7 +56,7 @@ namespace UiPath.Shared.Text
 
                     // The merged box is the smallest one that covers both the phrase and the
                     // neighbour.
-                    newResult = new WordInfo(text, Rectangle.Union(rectangleToLookFrom, newRectangle));
+                    newResult = new WordInfo(text, Rectangle.Union(rectangleToLookFrom, rightWord.Area));
                     rectangleToLookFrom = newResult.Area;
 
                     newResultIsEndOfSentence = endStrings.Any(x => newResult.Text.EndsWith(x));
